@@ -48,8 +48,7 @@ namespace Kiwiline
             }
             // Sits above the head by 9 units scaled by the sprite's vertical scale, plus the hair
             // offset, shifted one unit toward the facing side and one unit up.
-            Microsoft.Xna.Framework.Vector2 offset = new Microsoft.Xna.Framework.Vector2(0, -9 * self.Sprite.Scale.Y) + self.Sprite.HairOffset + new Microsoft.Xna.Framework.Vector2((int)self.Facing, -1);
-            sprite.Position = offset;
+            sprite.Position = new Vector2(0, -9 * self.Sprite.Scale.Y) + self.Sprite.HairOffset + new Vector2((int)self.Facing, -1);
             // The kiwi mirrors to face left whenever the player faces left.
             sprite.FlipX = (int)self.Facing == -1;
             sprite.Visible = self.StateMachine.State != Celeste.Player.StDreamDash;
