@@ -50,7 +50,7 @@ namespace Kiwiline
             // offset, shifted one unit toward the facing side and one unit up.
             sprite.Position = new Vector2(0, -9 * self.Sprite.Scale.Y) + self.Sprite.HairOffset + new Vector2((int)self.Facing, -1);
             // The kiwi mirrors to face left whenever the player faces left.
-            sprite.FlipX = (int)self.Facing == -1;
+            sprite.FlipX = self.Facing == Facings.Left;
             sprite.Visible = self.StateMachine.State != Celeste.Player.StDreamDash;
 
         }
